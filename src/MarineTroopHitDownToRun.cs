@@ -301,6 +301,15 @@ public class MarineTroopHitDownToRun : MonoBehaviour {
 		isEnemyHitDown=false;
 		
 	}
+
+	void ZombieRun(){
+		PlayAudioClip(zombieFootStep, transform.position, 1.0f);
+	}
+
+	void ZombieHitPlayer(){
+		PlayAudioClip(Random.Range(0,2)==0 ? playerHit1 : playerHit2, transform.position, 1.0f);
+		GamePlay.playerHealth-=damage;
+	}
 	
 	/// <summary>
 	/// Plays the clip from a new object at position and again on this object's own AudioSource at

@@ -9,7 +9,7 @@ public class StatusMoving : MonoBehaviour
 	public AudioClip dieSound;
 	public int hp = 100;
 	
-	public Activation activation;
+	public matchDistancel1 activation;
 	public activation2 activation2;
 	
 	public PatrolBehavior patrolling;

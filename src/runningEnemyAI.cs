@@ -259,6 +259,15 @@ public static bool isAttacked=false;
 						{
 							isEnemyHitDown = false;
 						}
+						void ZombieRun()
+						{
+							PlayAudioClip(zombieFootStep, transform.position, 1F);
+						}
+						void ZombieHitPlayer()
+						{
+							PlayAudioClip(Random.Range(0, 2) == 0 ? playerHit1 : playerHit2, transform.position, 1F);
+							GamePlay.playerHealth -= damage;
+						}
 			void PlayAudioClip(AudioClip clip,Vector3 position,float volume)
 			{
 				
