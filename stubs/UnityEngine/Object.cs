@@ -5,6 +5,7 @@ using System.Reflection;
 
 namespace UnityEngine
 {
+#pragma warning disable 660, 661
 	public class Object
 	{
 		public virtual string name { get; set; }
