@@ -1,0 +1,122 @@
+using UnityEngine;
+using Xunit;
+
+// The soldier's and the running enemy's chase, first stop and attack.
+public class EnemyTests : Scene
+{
+	static float Facing (GameObject e, GameObject player)
+	{
+		Vector3 forward = e.transform.TransformDirection(0, 0, 1), to = player.transform.position - e.transform.position;
+		return (forward.x * to.x + forward.y * to.y + forward.z * to.z) / Vector3.Distance(player.transform.position, e.transform.position);
+	}
+
+	static runningEnemyAI Shooter (GameObject e, GameObject player)
+	{
+		runningEnemyAI ai = e.AddComponent<runningEnemyAI>();
+		ai.muzzleFlash = Part(e, "muzzle");
+		ai.muzzleFlash.SetActive(false);
+		ai.moveAnim = Asset<AnimationClip>("run");
+		ai.attackAnim = Asset<AnimationClip>("Fire_standing");
+		ai.idleAnim = Asset<AnimationClip>("idle");
+		ai.zombieFootStep = Asset<AudioClip>("step");
+		ai.zombieAttack1 = Asset<AudioClip>("attack");
+		ai.playerHit1 = Asset<AudioClip>("hit1");
+		ai.playerHit2 = Asset<AudioClip>("hit2");
+		ai.model = ai.zombieForDist = e.transform;
+		ai.playerForDist = player.transform;
+		return ai;
+	}
+
+	[Fact]
+	public void SoldierTurnsAndRunsAtThePlayerWithFootsteps ()
+	{
+		GameObject player = Player();
+		GameObject e = Body(-20);
+		e.transform.rotation = Quaternion.LookRotation(new Vector3(1, 0, 0));
+		Soldier(e, player);
+		Run(1);
+		Assert.True(Facing(e, player) > 0.999f);
+		Assert.InRange(Vector3.Distance(e.transform.position, player.transform.position), 15, 16);
+		Assert.True(e.animation.IsPlaying("run"));
+		Assert.Equal(0, Heard(e, "step"));
+		Run(1.1f);
+		Assert.Equal(1, Heard(e, "step"));
+	}
+
+	[Fact]
+	public void SoldierAttacksInRange ()
+	{
+		GameObject player = Player();
+		GameObject e = Body(-4);
+		MarineTroopHitDownToRun ai = Soldier(e, player);
+		Run(3);
+		Assert.True(e.animation.IsPlaying("Fire_standing"));
+		Assert.Equal(0, ai.localSpeed);
+		Assert.Equal(RigidbodyConstraints.FreezeAll, e.GetComponent<Rigidbody>().constraints);
+		Assert.Equal(-4, e.transform.position.z, 3);
+		Assert.Equal(2, Heard(e, "attack"));
+		int hits = Heard(e, "hit1", "hit2");
+		Assert.True(hits > 0);
+		// The first frame is the first stop; each of the 149 frames after it drains 0.16.
+		Assert.Equal(100 - 149 * 0.16f - hits * 0.5f, GamePlay.playerHealth, 2);
+	}
+
+	[Fact]
+	public void SoldierWaitsTwoSecondsAfterFirstContact ()
+	{
+		GameObject player = Player();
+		GameObject e = Body(-4);
+		Soldier(e, player);
+		Run(0.02f);
+		player.transform.position = new Vector3(0, 0, 10);
+		Run(1.9f);
+		Assert.Equal(-4, e.transform.position.z, 3);
+		Run(0.5f);
+		Assert.True(e.transform.position.z > -3);
+	}
+
+	[Fact]
+	public void NoHealthDrainWhilePaused ()
+	{
+		GameObject player = Player();
+		GameObject e = Body(-4);
+		Soldier(e, player);
+		Run(0.02f);
+		GamePlay.isPause = true;
+		Run(2);
+		Assert.Equal(100, GamePlay.playerHealth);
+		Assert.Equal(0, Heard(e, "attack"));
+	}
+
+	[Fact]
+	public void RunningEnemyChasesThenShoots ()
+	{
+		GameObject player = Player();
+		GameObject e = Body(-20);
+		Shooter(e, player);
+		Run(1);
+		Assert.Equal(15, Vector3.Distance(e.transform.position, player.transform.position), 2);
+		Run(1.1f);
+		Assert.Equal(1, Heard(e, "step"));
+		Assert.False(Part(e, "muzzle").activeSelf);
+		Run(4);
+		Assert.True(Part(e, "muzzle").activeSelf);
+		Assert.Equal(RigidbodyConstraints.FreezeAll, e.GetComponent<Rigidbody>().constraints);
+		Assert.Equal(2, Heard(e, "attack"));
+		int hits = Heard(e, "hit1", "hit2");
+		Assert.True(hits > 0);
+		Assert.Equal(100 - hits * 0.5f, GamePlay.playerHealth, 3);
+	}
+
+	[Fact]
+	public void RunningEnemyStaysFrozenBeyondActivationDistance ()
+	{
+		GameObject player = Player();
+		GameObject e = Body(-100);
+		Shooter(e, player);
+		Run(1);
+		Assert.Equal(-100, e.transform.position.z);
+		Assert.Equal(RigidbodyConstraints.FreezeAll, e.GetComponent<Rigidbody>().constraints);
+		Assert.Equal(0, Heard(e, "step", "attack"));
+	}
+}
