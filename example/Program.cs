@@ -110,7 +110,7 @@ static class Program
 			GameObject e = Body("soldier " + i, i * 4 - 10, 26 + i * 2);
 			matchDistancel1 waker = Waker<matchDistancel1>(e, player);
 			Status status = e.AddComponent<Status>();
-			status.AI = waker.ai = Troop(e, player);
+			status.AI = waker.ai = Troop<MarineTroopHitDownToRun>(e, player);
 			Dies(status, e);
 			enemies.Add(e);
 		}
@@ -120,7 +120,7 @@ static class Program
 		PatrolBehavior patrol = p.AddComponent<PatrolBehavior>();
 		patrol.waypoints = new[] { Make("waypoint A", 12, 34).transform, Make("waypoint B", -12, 34).transform };
 		StatusMoving moving = p.AddComponent<StatusMoving>();
-		moving.AI = wake.ai = wake1.ai = Troop(p, player);
+		moving.AI = wake.ai = wake1.ai = Troop<MarineTroopHitDownToRun>(p, player);
 		moving.activation = wake1;
 		moving.activation2 = wake;
 		moving.patrolling = wake.patrolling = patrol;
@@ -128,20 +128,12 @@ static class Program
 		enemies.Add(p);
 		// The shooters' scripts start in the first frame, while the player is still there to be found.
 		GameObject r = Body("running shooter", -5, 72);
-		runningEnemyAI shooter = r.AddComponent<runningEnemyAI>();
+		runningEnemyAI shooter = Troop<runningEnemyAI>(r, player);
 		shooter.muzzleFlash = Make("muzzle", 0, 0, r);
-		shooter.moveAnim = Asset<AnimationClip>("run");
-		shooter.attackAnim = Asset<AnimationClip>("Fire_standing");
-		shooter.idleAnim = Asset<AnimationClip>("idle");
-		shooter.zombieFootStep = Asset<AudioClip>("footstep");
-		shooter.zombieAttack1 = Asset<AudioClip>("gunfire");
-		shooter.playerHit1 = shooter.playerHit2 = Asset<AudioClip>("player hit");
-		shooter.model = shooter.zombieForDist = r.transform;
-		shooter.playerForDist = player.transform;
 		GameObject c = Body("crouching shooter", 25, 100);
 		ScriptStoper stopper = c.AddComponent<ScriptStoper>();
 		ac crouch = c.AddComponent<ac>();
-		crouch.AI = Troop(c, player);
+		crouch.AI = Troop<MarineTroopHitDownToRun>(c, player);
 		crouch.muzzleFlash = Make("muzzle", 0, 0, c);
 		GameObject sitter = Make("From_squat_to_standing", 25, 100, c);
 		sitter.AddComponent<Animation>();
@@ -201,9 +193,10 @@ static class Program
 		return e;
 	}
 
-	static MarineTroopHitDownToRun Troop (GameObject e, GameObject player)
+	// The soldier's and the running shooter's fields have the same names.
+	static T Troop<T> (GameObject e, GameObject player) where T : MonoBehaviour, new()
 	{
-		MarineTroopHitDownToRun ai = e.AddComponent<MarineTroopHitDownToRun>();
+		dynamic ai = e.AddComponent<T>();
 		ai.moveAnim = Asset<AnimationClip>("run");
 		ai.attackAnim = Asset<AnimationClip>("Fire_standing");
 		ai.idleAnim = Asset<AnimationClip>("idle");
@@ -219,18 +212,21 @@ static class Program
 	// Added before the AI, so that it holds the AI off from the first frame until the player comes near.
 	static T Waker<T> (GameObject e, GameObject player) where T : MonoBehaviour, new()
 	{
-		T w = e.AddComponent<T>();
-		GameObject muzzle = e.transform.Find("muzzle") ? e.transform.Find("muzzle").gameObject : Make("muzzle", 0, 0, e);
-		if (w is matchDistancel1 m) { m.muzzle = muzzle; m.player = player; m.enemy = e; m.distance = 20; }
-		if (w is activation2 a) { a.muzzle = muzzle; a.player = player; a.enemy = e; a.distance = 20; }
+		dynamic w = e.AddComponent<T>();
+		w.muzzle = e.transform.Find("muzzle") ? e.transform.Find("muzzle").gameObject : Make("muzzle", 0, 0, e);
+		w.player = player;
+		w.enemy = e;
+		w.distance = 20;
 		return w;
 	}
 
-	static void Dies (MonoBehaviour status, GameObject e)
+	// Status and StatusMoving name their parts alike.
+	static void Dies (dynamic status, GameObject e)
 	{
-		AudioClip die = Asset<AudioClip>("death cry");
-		GameObject gun = e.transform.Find("gun").gameObject, ragdoll = e.transform.Find("ragdoll").gameObject;
-		if (status is Status s) { s.dieSound = die; s.gun = gun; s.dinoregdoll = ragdoll; s.deadbody = new GameObject[0]; s.dieTimeAttack = 2; }
-		if (status is StatusMoving m) { m.dieSound = die; m.gun = gun; m.dinoregdoll = ragdoll; m.deadbody = new GameObject[0]; m.dieTimeAttack = 2; }
+		status.dieSound = Asset<AudioClip>("death cry");
+		status.gun = e.transform.Find("gun").gameObject;
+		status.dinoregdoll = e.transform.Find("ragdoll").gameObject;
+		status.deadbody = new GameObject[0];
+		status.dieTimeAttack = 2;
 	}
 }

@@ -10,11 +10,7 @@ public class DeathTests : Scene
 		GameObject e = Body(-100);
 		Status s = e.AddComponent<Status>();
 		s.AI = Soldier(e, player);
-		s.dieSound = Asset<AudioClip>("die");
-		s.gun = Part(e, "gun");
-		s.dinoregdoll = Part(e, "ragdoll");
-		s.deadbody = new GameObject[0];
-		s.dieTimeAttack = 1;
+		Dies(s, e);
 		Run(0.02f);
 		return s;
 	}
@@ -30,11 +26,7 @@ public class DeathTests : Scene
 		s.AI = wake.ai;
 		s.activation2 = wake;
 		s.patrolling = wake.patrolling = patrol;
-		s.dieSound = Asset<AudioClip>("die");
-		s.gun = Part(e, "gun");
-		s.dinoregdoll = Part(e, "ragdoll");
-		s.deadbody = new GameObject[0];
-		s.dieTimeAttack = 1;
+		Dies(s, e);
 		return s;
 	}
 

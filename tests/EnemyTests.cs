@@ -12,18 +12,9 @@ public class EnemyTests : Scene
 
 	static runningEnemyAI Shooter (GameObject e, GameObject player)
 	{
-		runningEnemyAI ai = e.AddComponent<runningEnemyAI>();
+		runningEnemyAI ai = Enemy<runningEnemyAI>(e, player);
 		ai.muzzleFlash = Part(e, "muzzle");
 		ai.muzzleFlash.SetActive(false);
-		ai.moveAnim = Asset<AnimationClip>("run");
-		ai.attackAnim = Asset<AnimationClip>("Fire_standing");
-		ai.idleAnim = Asset<AnimationClip>("idle");
-		ai.zombieFootStep = Asset<AudioClip>("step");
-		ai.zombieAttack1 = Asset<AudioClip>("attack");
-		ai.playerHit1 = Asset<AudioClip>("hit1");
-		ai.playerHit2 = Asset<AudioClip>("hit2");
-		ai.model = ai.zombieForDist = e.transform;
-		ai.playerForDist = player.transform;
 		return ai;
 	}
 

@@ -58,9 +58,22 @@ public abstract class Scene
 
 	protected static GameObject Part (GameObject e, string name) { return e.transform.Find(name).gameObject; }
 
-	protected static MarineTroopHitDownToRun Soldier (GameObject e, GameObject player)
+	// Status and StatusMoving name their parts alike.
+	protected static void Dies (dynamic status, GameObject e)
 	{
-		MarineTroopHitDownToRun ai = e.AddComponent<MarineTroopHitDownToRun>();
+		status.dieSound = Asset<AudioClip>("die");
+		status.gun = Part(e, "gun");
+		status.dinoregdoll = Part(e, "ragdoll");
+		status.deadbody = new GameObject[0];
+		status.dieTimeAttack = 1;
+	}
+
+	protected static MarineTroopHitDownToRun Soldier (GameObject e, GameObject player) { return Enemy<MarineTroopHitDownToRun>(e, player); }
+
+	// The soldier's and the running enemy's fields have the same names.
+	protected static T Enemy<T> (GameObject e, GameObject player) where T : MonoBehaviour, new()
+	{
+		dynamic ai = e.AddComponent<T>();
 		ai.moveAnim = Asset<AnimationClip>("run");
 		ai.attackAnim = Asset<AnimationClip>("Fire_standing");
 		ai.idleAnim = Asset<AnimationClip>("idle");
@@ -75,9 +88,12 @@ public abstract class Scene
 
 	protected static T Waker<T> (GameObject e, GameObject player, MarineTroopHitDownToRun ai) where T : MonoBehaviour, new()
 	{
-		T w = e.AddComponent<T>();
-		if (w is matchDistancel1 m) { m.muzzle = Part(e, "muzzle"); m.player = player; m.enemy = e; m.distance = 20; m.ai = ai; }
-		if (w is activation2 a) { a.muzzle = Part(e, "muzzle"); a.player = player; a.enemy = e; a.distance = 20; a.ai = ai; }
+		dynamic w = e.AddComponent<T>();
+		w.muzzle = Part(e, "muzzle");
+		w.player = player;
+		w.enemy = e;
+		w.distance = 20;
+		w.ai = ai;
 		return w;
 	}
 }
