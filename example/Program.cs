@@ -169,10 +169,10 @@ static class Program
 		foreach (GameObject e in enemies)
 		{
 			Say("the player shoots at " + e.name);
-			while (e.GetComponent<Status>() ? e.GetComponent<Status>().hp > 0 : e.GetComponent<StatusMoving>().hp > 0)
+			dynamic status = e.GetComponent<Status>() ? e.GetComponent<Status>() : e.GetComponent<StatusMoving>();
+			while (status.hp > 0)
 			{
-				if (e.GetComponent<Status>()) e.GetComponent<Status>().ApplyDamage(25, new Vector3(0, 0, 5));
-				else e.GetComponent<StatusMoving>().ApplyDamage(25, new Vector3(0, 0, 5));
+				status.ApplyDamage(25, new Vector3(0, 0, 5));
 				Run(0.25f);
 			}
 		}

@@ -25,8 +25,6 @@ namespace UnityEngine
 			Vector3 to = target - current;
 			return to.magnitude <= maxDistanceDelta ? target : current + to.normalized * maxDistanceDelta;
 		}
-
-		public override string ToString () { return string.Format("({0:F1}, {1:F1}, {2:F1})", x, y, z); }
 	}
 
 	public struct Quaternion
