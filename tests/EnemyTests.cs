@@ -19,12 +19,12 @@ public class EnemyTests : Scene
 	}
 
 	[Fact]
-	public void SoldierTurnsAndRunsAtThePlayerWithFootsteps ()
+	public void SoldierChasesThenAttacks ()
 	{
 		GameObject player = Player();
 		GameObject e = Body(-20);
 		e.transform.rotation = Quaternion.LookRotation(new Vector3(1, 0, 0));
-		Soldier(e, player);
+		MarineTroopHitDownToRun ai = Soldier(e, player);
 		Run(1);
 		Assert.True(Facing(e, player) > 0.999f);
 		Assert.InRange(Vector3.Distance(e.transform.position, player.transform.position), 15, 16);
@@ -32,23 +32,17 @@ public class EnemyTests : Scene
 		Assert.Equal(0, Heard(e, "step"));
 		Run(1.1f);
 		Assert.Equal(1, Heard(e, "step"));
-	}
-
-	[Fact]
-	public void SoldierAttacksInRange ()
-	{
-		GameObject player = Player();
-		GameObject e = Body(-4);
-		MarineTroopHitDownToRun ai = Soldier(e, player);
+		Vector3 reached = e.transform.position;
+		player.transform.position = reached + new Vector3(0, 0, 4);
 		Run(3);
 		Assert.True(e.animation.IsPlaying("Fire_standing"));
 		Assert.Equal(0, ai.localSpeed);
 		Assert.Equal(RigidbodyConstraints.FreezeAll, e.GetComponent<Rigidbody>().constraints);
-		Assert.Equal(-4, e.transform.position.z, 3);
+		Assert.Equal(0, Vector3.Distance(reached, e.transform.position), 3);
 		Assert.Equal(2, Heard(e, "attack"));
 		int hits = Heard(e, "hit1", "hit2");
 		Assert.True(hits > 0);
-		// The first frame is the first stop; each of the 149 frames after it drains 0.16.
+		// The first frame in range is the first stop; each of the 149 frames after it drains 0.16.
 		Assert.Equal(100 - 149 * 0.16f - hits * 0.5f, GamePlay.playerHealth, 2);
 	}
 
