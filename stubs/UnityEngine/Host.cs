@@ -54,7 +54,7 @@ namespace UnityEngine
 			foreach (Pending p in due)
 			{
 				if (p.kind == 0 && p.script && !p.script.Call(p.method))
-					Debug.LogError("Trying to Invoke method: " + p.script.GetType().Name + "." + p.method + " couldn't be called.");
+					Debug.LogError("Invoke: " + p.script.GetType().Name + " has no method " + p.method);
 				if (p.kind == 1 && p.script && p.script.gameObject.activeInHierarchy) Resume(p.script, p.routine);
 				if (p.kind == 2 && p.doomed) Kill(p.doomed);
 			}
