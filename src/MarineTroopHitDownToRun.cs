@@ -53,7 +53,7 @@ public class MarineTroopHitDownToRun : MonoBehaviour {
 	
 	public bool isDrawBloodTexture;
 	
-	public static bool isEnemyHitDown;
+	public bool isEnemyHitDown;
 	private bool isEnemyReloadComplete;
 	 
 	
@@ -199,9 +199,8 @@ public class MarineTroopHitDownToRun : MonoBehaviour {
 				
 				if(GamePlay.missionTex && !GamePlay.isPause)
 				{
-					// Taken every frame in range, not scaled by deltaTime: at 60 fps that is 9.6
-					// per second.
-					GamePlay.playerHealth-=0.16f;
+					// 9.6 per second, scaled by deltaTime: 0.16 a frame at 60 fps.
+					GamePlay.playerHealth-=9.6f*Time.deltaTime;
 				}
 				Attack();
 				
@@ -325,6 +324,7 @@ public class MarineTroopHitDownToRun : MonoBehaviour {
 		source.volume = volume;
 		source.minDistance=20;
 		source.Play();
+		Destroy(go, clip.length);
 		audio.PlayOneShot(clip,2); 
 		isZombieHit=false;
 	}

@@ -95,7 +95,7 @@ public class Status : MonoBehaviour
 	/// </summary>
 	void  PlayAudioClip ( AudioClip clip, Vector3 position, float volume )
 	{
-		// Each call leaves a new "One shot audio" object in the scene; nothing here destroys it.
+		// Each call makes a "One shot audio" object, destroyed once its clip has played.
 		GameObject obj = new GameObject ( "One shot audio" ) ;
 		obj.transform.position = position ;
 		AudioSource source = obj.AddComponent< AudioSource > () ;
@@ -103,6 +103,7 @@ public class Status : MonoBehaviour
 		source.volume = volume ;
 		source.minDistance = 20;
 		source.Play () ; 
+		Destroy(obj, clip.length);
 		audio.PlayOneShot(clip, 2F);
 	}
 	

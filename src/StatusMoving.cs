@@ -84,6 +84,7 @@ public class StatusMoving : MonoBehaviour
 		source.volume = volume ;
 		source.minDistance = 20;
 		source.Play () ; 
+		Destroy(obj, clip.length);
 		audio.PlayOneShot(clip, 2F);
 	}
 

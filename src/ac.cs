@@ -36,9 +36,8 @@ public class ac : MonoBehaviour {
 					standToSit.isanim=false;
 			stoper.enabled=false;
 			AI.enabled=true;
-			// Update runs every frame, so Invoke is queued again each frame while in this branch
-			// and the pending calls pile up.
-			Invoke("offAI",2.5f);
+			// Update runs every frame, so Invoke is queued only while none is pending.
+			if(!IsInvoking("offAI")) Invoke("offAI",2.5f);
 			
 		}
 		if (isScipt == true) {
@@ -46,7 +45,7 @@ public class ac : MonoBehaviour {
 			muzzleFlash.SetActive(false);
 			stoper.enabled=true;
 		Invoke("offAnim",0.5f);
-			Invoke("offStoper",2f);
+			if(!IsInvoking("offStoper")) Invoke("offStoper",2f);
 		}
 		
 	}

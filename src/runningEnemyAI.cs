@@ -28,13 +28,13 @@ public class runningEnemyAI : MonoBehaviour {
 			private bool isZombieHit;
 			private bool isZombieRun;
 	/// <summary>
-	/// These statics are shared by every instance, so one enemy's hit-down or attack state affects
-	/// all the others.
+	/// These statics are shared by every instance, so one enemy's attack state affects all the
+	/// others.
 	/// </summary>
 	public static bool isZombieHitPlayer;
 	public bool isDrawBloodTexture;
 	private bool checkAudio=true;
-	public static bool isEnemyHitDown;
+	public bool isEnemyHitDown;
 	private bool isEnemyReloadComplete;
 	private float damage=0.5F;
 	// Animation Variables.
@@ -279,6 +279,7 @@ public static bool isAttacked=false;
 				
 				source.minDistance = 20;
 				source.Play () ; 
+				Destroy(obj, clip.length);
 				audio.PlayOneShot(clip, 2F);
 				
 				// Playing any clip here also re-arms the player-hit gate in Attack.

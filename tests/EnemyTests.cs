@@ -42,8 +42,8 @@ public class EnemyTests : Scene
 		Assert.Equal(2, Heard(e, "attack"));
 		int hits = Heard(e, "hit1", "hit2");
 		Assert.True(hits > 0);
-		// The first frame in range is the first stop; each of the 149 frames after it drains 0.16.
-		Assert.Equal(100 - 149 * 0.16f - hits * 0.5f, GamePlay.playerHealth, 2);
+		// The first frame in range is the first stop; the 149 frames of 0.02 s after it drain 9.6 a second.
+		Assert.Equal(100 - 149 * 0.02f * 9.6f - hits * 0.5f, GamePlay.playerHealth, 2);
 	}
 
 	[Fact]
@@ -61,7 +61,7 @@ public class EnemyTests : Scene
 	}
 
 	[Fact]
-	public void NoHealthDrainWhilePaused ()
+	public void HealthDrainsBySecondsButNotWhilePaused ()
 	{
 		GameObject player = Player();
 		GameObject e = Body(-4);
@@ -71,6 +71,10 @@ public class EnemyTests : Scene
 		Run(2);
 		Assert.Equal(100, GamePlay.playerHealth);
 		Assert.Equal(0, Heard(e, "attack"));
+		// At 100 frames a second, as at 50, a second in range takes 9.6; no hit lands before 1.3 s.
+		GamePlay.isPause = false;
+		for (int i = 0; i < 100; i++) Host.Step(0.01f);
+		Assert.Equal(100 - 9.6f, GamePlay.playerHealth, 2);
 	}
 
 	[Fact]
@@ -79,12 +83,16 @@ public class EnemyTests : Scene
 		GameObject player = Player();
 		GameObject e = Body(-20);
 		Shooter(e, player);
+		// A second shooter, coming from the other side, is not held up by the first one's stop.
+		GameObject other = Body(30);
+		Shooter(other, player);
 		Run(1);
 		Assert.Equal(15, Vector3.Distance(e.transform.position, player.transform.position), 2);
 		Run(1.1f);
 		Assert.Equal(1, Heard(e, "step"));
 		Assert.False(Part(e, "muzzle").activeSelf);
 		Run(4);
+		Assert.InRange(Vector3.Distance(other.transform.position, player.transform.position), 4.8f, 5);
 		Assert.True(Part(e, "muzzle").activeSelf);
 		Assert.Equal(RigidbodyConstraints.FreezeAll, e.GetComponent<Rigidbody>().constraints);
 		Assert.Equal(2, Heard(e, "attack"));

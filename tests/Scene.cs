@@ -11,7 +11,6 @@ public abstract class Scene
 	protected Scene ()
 	{
 		Host.Reset();
-		MarineTroopHitDownToRun.isEnemyHitDown = runningEnemyAI.isEnemyHitDown = false;
 	}
 
 	protected static void Run (float seconds) { for (int i = 0; i < System.Math.Round(seconds / 0.02f); i++) Host.Step(0.02f); }

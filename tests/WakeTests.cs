@@ -63,8 +63,15 @@ public class WakeTests : Scene
 		Run(2.5f);
 		Assert.False(crouch.AI.enabled || crouch.muzzleFlash.activeSelf);
 		Assert.True(sitter.animation.IsPlaying("sit"));
-		Run(2.5f);
-		Assert.True(crouch.AI.enabled && crouch.muzzleFlash.activeSelf);
+		// After 2 s crouched it fires for 2.5 s without a flicker, then crouches again.
+		Run(1.2f);
+		for (int i = 0; i < 110; i++)
+		{
+			Run(0.02f);
+			Assert.True(crouch.AI.enabled && crouch.muzzleFlash.activeSelf);
+		}
+		Run(0.3f);
+		Assert.False(crouch.AI.enabled || crouch.muzzleFlash.activeSelf);
 	}
 
 	[Fact]

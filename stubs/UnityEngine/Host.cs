@@ -26,6 +26,11 @@ namespace UnityEngine
 			pending.Add(new Pending { kind = kind, at = time + delay, script = script, method = method, routine = routine, doomed = doomed });
 		}
 
+		internal static bool Invoking (MonoBehaviour script, string method)
+		{
+			return pending.Any(p => p.kind == 0 && p.script == script && p.method == method);
+		}
+
 		// Runs a coroutine to its next yield.
 		internal static void Resume (MonoBehaviour script, IEnumerator routine)
 		{

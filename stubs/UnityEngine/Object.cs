@@ -90,6 +90,8 @@ namespace UnityEngine
 
 		public void Invoke (string methodName, float time) { Host.Later(0, time, this, methodName, null, null); }
 
+		public bool IsInvoking (string methodName) { return Host.Invoking(this, methodName); }
+
 		public void StartCoroutine (IEnumerator routine) { Host.Resume(this, routine); }
 
 		public static void print (object message) { Debug.Log(message); }

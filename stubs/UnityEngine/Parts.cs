@@ -103,7 +103,7 @@ namespace UnityEngine
 	}
 
 	public class AnimationClip : Object { }
-	public class AudioClip : Object { }
+	public class AudioClip : Object { public float length; }
 	public class Texture : Object { }
 
 	public class AudioSource : Component
