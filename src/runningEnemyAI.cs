@@ -201,12 +201,12 @@ public static bool isAttacked=false;
 		if(model.animation.IsPlaying(attackAnim.name))
 		{
 			
-			Vector3 GVK = ((player.transform.position) - transform.position);
+			Vector3 targdir = player.transform.position - transform.position;
 			RaycastHit hit;
 			// Range(0,5) gives 0 to 4, so about 1 in 5 raycast frames registers a hit on the
 			// player.
 			int randValue=Random.Range(0,5);
-			if(Physics.Raycast(transform.position,GVK,out hit))
+			if(Physics.Raycast(transform.position,targdir,out hit))
 			{
 				if(hit.collider.tag=="Player")
 				{
