@@ -105,8 +105,6 @@ public class MarineTroopHitDownToRun : MonoBehaviour {
 			// Zeroing x and z keeps the soldier upright, turning only around y.
 			_me.eulerAngles = new Vector3 (0,_me.eulerAngles.y,0);
 
-			Vector3 forward = _me.TransformDirection(0,0,localSpeed);
-
 			
 			model.animation[attackAnim.name].wrapMode =WrapMode.Loop;
 			
@@ -168,7 +166,7 @@ public class MarineTroopHitDownToRun : MonoBehaviour {
 
 					Vector3 forward = _me.TransformDirection(0,0,localSpeed);
 
-					rigidbody.MovePosition(new Vector3(rigidbody.position.x,rigidbody.position.y,rigidbody.position.z)+forward*Time.deltaTime);
+					rigidbody.MovePosition(rigidbody.position+forward*Time.deltaTime);
 					
 					model.animation.Play(moveAnim.name);
 					// The flag stops a new Invoke being queued every frame; Attack clears it.
@@ -235,7 +233,7 @@ public class MarineTroopHitDownToRun : MonoBehaviour {
 
 		Vector3 forward = _me.TransformDirection(0,0,localSpeed);
 
-		rigidbody.MovePosition(new Vector3 (rigidbody.position.x,rigidbody.position.y,rigidbody.position.z)+forward*Time.deltaTime);
+		rigidbody.MovePosition(rigidbody.position+forward*Time.deltaTime);
 
 		isZombieRun=false;
 		if (model.animation.IsPlaying(attackAnim.name)){

@@ -133,7 +133,6 @@ public class Status : MonoBehaviour
 		// The capsule is shrunk to zero size and movement is fully frozen so the body no longer
 		// blocks shots or the player while the ragdoll takes over.
 		GetComponent<CapsuleCollider>().direction=2;
-		Vector3 newVelocity = new Vector3(0,0,0);
 
 		GetComponent<CapsuleCollider>().radius=0;
 		GetComponent<CapsuleCollider>().height=0;

@@ -118,7 +118,6 @@ public class StatusMoving : MonoBehaviour
 		// The collider is shrunk and the body fully frozen so the corpse stops blocking while the
 		// ragdoll is shown.
 		GetComponent<CapsuleCollider>().direction=2;
-		Vector3 newVelocity = new Vector3(0,0,0);
 		GetComponent<CapsuleCollider>().radius=0;
 		GetComponent<CapsuleCollider>().height=0;
 		rigidbody.constraints=RigidbodyConstraints.FreezeRotationY|

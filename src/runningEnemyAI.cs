@@ -62,8 +62,8 @@ public class runningEnemyAI : MonoBehaviour {
 public static bool isAttacked=false;
 	// Update is called once per frame
 	void Update () {
-	// The first block only handles animation and rotation; the computed direct is not used, and
-	// movement happens in the block further down.
+	// The first block only handles animation and rotation; movement happens in the block further
+	// down.
 	if(Vector3.Distance(_me.transform.position, player.transform.position) >= attackDist)
 		{
 			model.animation.Play(moveAnim.name);
@@ -71,7 +71,6 @@ public static bool isAttacked=false;
 			isAttck=false;
 		_me.transform.rotation = Quaternion.Slerp(_me.transform.rotation, Quaternion.LookRotation(player.transform.position - _me.transform.position), Time.deltaTime * 9);
 		_me.transform.eulerAngles = new Vector3(0f, _me.transform.eulerAngles.y, 0f);
-		Vector3 direct =_me.transform.TransformDirection(0, 0,localSpeed);
 		model.animation[attackAnim.name].wrapMode=WrapMode.Loop;
 			
 		}
@@ -127,7 +126,7 @@ public static bool isAttacked=false;
 					Vector3 direct =_me.transform.TransformDirection(0, 0,localSpeed);
 					// MovePosition moves localSpeed units per second forward; for example, 5 ×
 					// 0.02 s gives 0.1 units per frame.
-					rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + direct * Time.deltaTime);
+					rigidbody.MovePosition(rigidbody.position + direct * Time.deltaTime);
 					model.animation.Play(moveAnim.name);
 					// The flag stops ZombieRun from being queued every frame.
 					if(!isZombieRun)
@@ -196,7 +195,7 @@ public static bool isAttacked=false;
 		_me.transform.rotation = Quaternion.Slerp(_me.transform.rotation, Quaternion.LookRotation(player.transform.position - _me.transform.position), Time.deltaTime * 9);
 		_me.transform.eulerAngles = new Vector3(0f, _me.transform.eulerAngles.y, 0f);
 		Vector3 direct =_me.transform.TransformDirection(0, 0,localSpeed);
-		rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + direct * Time.deltaTime);
+		rigidbody.MovePosition(rigidbody.position + direct * Time.deltaTime);
 		isZombieRun=false;
 		if(model.animation.IsPlaying(attackAnim.name))
 		{
