@@ -31,7 +31,7 @@ public class playerfire1 : MonoBehaviour {
 
 	IEnumerator DoSomething()
 	{
-		yield return new WaitForSeconds(1f);;
+		yield return new WaitForSeconds(1f);
 	}
 	void onModuleFailedEvent() {
 		loadDisplayAd ();

@@ -32,7 +32,7 @@ public class SelectLevel : MonoBehaviour {
 
 	IEnumerator DoSomething()
 	{
-		yield return new WaitForSeconds(1f);;
+		yield return new WaitForSeconds(1f);
 	}
 
 	void Load(){
