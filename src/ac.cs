@@ -8,18 +8,18 @@ public class ac : MonoBehaviour {
 	public GameObject muzzleFlash;
 	public MarineTroopHitDownToRun AI;
 	public standToSit stoper;
-		private bool isScipt;
+		private bool isStoperOn;
 	// Use this for initialization
 	void Start () {
 	
 	}
 	
 	void offAI () {
-		isScipt=true;
+		isStoperOn=true;
 	}
 	void offStoper () {
 		
-		isScipt=false;
+		isStoperOn=false;
 	}
 
 	void offAnim () {
@@ -30,7 +30,7 @@ public class ac : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-	if (isScipt == false){
+	if (isStoperOn == false){
 			muzzleFlash.SetActive(true);
 					// Clearing the static flag lets standToSit play the sit clip again.
 					standToSit.isanim=false;
@@ -40,7 +40,7 @@ public class ac : MonoBehaviour {
 			if(!IsInvoking("offAI")) Invoke("offAI",2.5f);
 			
 		}
-		if (isScipt == true) {
+		if (isStoperOn == true) {
 			AI.enabled=false;		
 			muzzleFlash.SetActive(false);
 			stoper.enabled=true;
