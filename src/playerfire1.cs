@@ -29,7 +29,7 @@ public class playerfire1 : MonoBehaviour {
 		isLevel2=false;
 	}
 
-	IEnumerator DoSomething()
+	IEnumerator WaitOneSecond()
 	{
 		yield return new WaitForSeconds(1f);
 	}
@@ -44,7 +44,7 @@ public class playerfire1 : MonoBehaviour {
 		
 		Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Large);
 		Handheld.StartActivityIndicator ();
-						DoSomething ();
+						WaitOneSecond ();
 	}
 
 	// Update is called once per frame

@@ -53,7 +53,7 @@ public class playerfire2 : MonoBehaviour {
 		AdController.loadAd();
 	}
 	
-	IEnumerator DoSomething()
+	IEnumerator WaitOneSecond()
 	{
 		yield return new WaitForSeconds(1); 
 	}
@@ -62,7 +62,7 @@ public class playerfire2 : MonoBehaviour {
 	{
 		Handheld.SetActivityIndicatorStyle (AndroidActivityIndicatorStyle.Large);
 		Handheld.StartActivityIndicator ();
-		DoSomething ();
+		WaitOneSecond ();
 	}
 	
 	void Update(){

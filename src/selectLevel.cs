@@ -30,7 +30,7 @@ public class SelectLevel : MonoBehaviour {
 	void Start () {
 	}
 
-	IEnumerator DoSomething()
+	IEnumerator WaitOneSecond()
 	{
 		yield return new WaitForSeconds(1f);
 	}
@@ -41,7 +41,7 @@ public class SelectLevel : MonoBehaviour {
 		Handheld.StartActivityIndicator ();
 		// Calling a coroutine method without StartCoroutine only creates the enumerator, so no
 		// wait happens here.
-		DoSomething ();
+		WaitOneSecond ();
 	}
 	void onModuleFailedEvent() {
 		loadDisplayAd ();
